@@ -1,0 +1,29 @@
+using Sirenix.OdinInspector;
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "Token", menuName = "Token", order = 1)]
+public class TokenInfo : ScriptableObject
+{
+    [PreviewField]
+    public Sprite _front;
+
+    [PreviewField]
+    public Sprite _back;
+
+    [PreviewField]
+    public Sprite _reward;
+
+    public string _name;
+
+    [Title("Description:", bold: false)]
+    [HideLabel]
+    [MultiLineProperty(10)]
+    public string _description;
+
+    [Button]
+    private void Clear()
+    {
+        _description.Remove(13);
+        _description.Remove(10);
+    }
+}
