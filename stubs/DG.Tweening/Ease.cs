@@ -1,0 +1,9 @@
+// Replacement for the tween library's eases.
+namespace DG.Tweening;
+
+public enum Ease
+{
+    Linear,
+    OutQuad,
+    OutBounce,
+}

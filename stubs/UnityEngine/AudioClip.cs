@@ -1,0 +1,6 @@
+// Stand-in for the engine's AudioClip: a named sound.
+namespace UnityEngine;
+
+public class AudioClip : Object
+{
+}

@@ -1,0 +1,9 @@
+// Stand-in for the engine's ScriptableObject: a data asset.
+using System;
+
+namespace UnityEngine;
+
+public class ScriptableObject : Object
+{
+    public static T CreateInstance<T>() where T : ScriptableObject => (T)Activator.CreateInstance(typeof(T), true);
+}

@@ -1,0 +1,6 @@
+// Stand-in for the engine's attribute SerializeField: it carries nothing here.
+namespace UnityEngine;
+
+public class SerializeFieldAttribute : System.Attribute
+{
+}

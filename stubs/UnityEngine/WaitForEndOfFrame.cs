@@ -1,0 +1,6 @@
+// Stand-in for the engine's WaitForEndOfFrame: resumed after the frame's destroys.
+namespace UnityEngine;
+
+public class WaitForEndOfFrame
+{
+}
