@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+/// <summary>
+/// The host's side of the player's mouse: what the engine's event system sends to a hand token.
+/// A token under a canvas group that blocks no raycasts gets nothing.
+/// </summary>
+public static class Pointer
+{
+    /// <summary>Token index of the active player's hand, or null when there is none.</summary>
+    public static TokenUI HandToken(int index)
+    {
+        foreach (var panel in Object.FindObjectOfType<GameManager>()._playerUIs)
+        {
+            if (panel && panel.GetComponent<CanvasGroup>().blocksRaycasts)
+            {
+                var tokens = panel.GetComponentsInChildren<TokenUI>();
+                return index >= 0 && index < tokens.Length ? tokens[index] : null;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>Moves the mouse over the socket and drags the token there; false when refused.</summary>
+    /// <summary>Moves the mouse over the socket and drags the token there; false when refused.</summary>
+    public static bool Drag(TokenUI token, Component socket) => Send(token, () =>
+    {
+        Input.mousePosition = socket.transform.position;
+        var eventData = new PointerEventData();
+        token.OnBeginDrag(eventData);
+        token.OnDrag(eventData);
+        token.OnEndDrag(eventData);
+    });
+
+    public static bool RightClick(TokenUI token) => Send(token, () => token.OnPointerClick(new PointerEventData { button = PointerEventData.InputButton.Right }));
+
+    public static bool Enter(TokenUI token) => Send(token, () => token.OnPointerEnter(new PointerEventData()));
+
+    public static bool Exit(TokenUI token) => Send(token, () => token.OnPointerExit(new PointerEventData()));
+
+    static bool Send(TokenUI token, System.Action handler)
+    {
+        if (Reachable(token))
+        {
+            handler();
+            return true;
+        }
+        return false;
+    }
+
+    static bool Reachable(Component target)
+    {
+        for (var transform = target.transform; transform != null; transform = transform.parent)
+        {
+            var group = transform.GetComponent<CanvasGroup>();
+            if (group != null && !group.blocksRaycasts)
+            {
+                return false;
+            }
+        }
+        return true;
+    }
+}
