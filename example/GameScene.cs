@@ -41,7 +41,7 @@ public static class GameScene
         {
             for (int i = 0; i < tokens.Length; i++)
             {
-                Socket<TokenSocket>(gameManager.transform).With("_info", tokens[i]).transform.localPosition = new Vector3(i * 150, 300);
+                Socket<TokenSocket>(gameManager.transform).With("_info", tokens[i]).transform.localPosition = new Vector3(i % 6 * 150, i / 6 * 200);
             }
         }
 
@@ -93,8 +93,12 @@ public static class GameScene
             .With("_onWrongMove", Scenes.Event(Scenes.Sound("wrong", null).Play));
 
         Codex(tokens, gameManager);
-        var loader = Scenes.Loader();
+        Scenes.Loading();
+        var loader = Scenes.Add<LoadScene>("Loader", null);
         Scenes.Button("menu", null, () => loader.Load("MainMenu"));
+        var debug = Scenes.Add<DebugTools>("Debug", null);
+        debug._scale = 0.2f;
+        debug._duration = 0.5f;
     }
 
     static T Socket<T>(Transform board) where T : Component

@@ -14,6 +14,9 @@ public static class Scenes
     {
         SceneManager.Register("Game", () => GameScene.Build(false));
         SceneManager.Register("Placement", () => GameScene.Build(true));
+        SceneManager.Register("Splash", MenuScenes.Splash);
+        SceneManager.Register("MainMenu", MenuScenes.MainMenu);
+        SceneManager.Register("Samples", SamplesScene.Build);
     }
 
     public static GameObject Add(string name, Transform parent, params Type[] components)
@@ -59,11 +62,11 @@ public static class Scenes
         return sound;
     }
 
-    /// <summary>The scene loader with its loading screen, which fades in from black.</summary>
-    public static LoadScene Loader()
+    /// <summary>The loading screen, which fades in from black and shows its spinner while loading.</summary>
+    public static LoadingScreen Loading()
     {
         var loading = Add<LoadingScreen>("Loading", null);
         loading._spinner = Add("Spinner", loading.transform);
-        return Add<LoadScene>("Loader", null);
+        return loading;
     }
 }

@@ -28,11 +28,10 @@ public class TimedModalDialog : MonoBehaviour
     private void Update()
     {
         _timer -= Time.deltaTime;
-        // Fires every frame while the timer stays at or below zero and the component stays
-        // enabled.
+        // Running out of time reverts, as the negative answer does.
         if(_timer <= 0 && onNegativeAnswer != null)
         {
-            onNegativeAnswer.Invoke();
+            NegativeAnswer();
             return;
         }
 
@@ -53,8 +52,14 @@ public class TimedModalDialog : MonoBehaviour
         onPositiveAnswer.Invoke();
     }
 
+    /// <summary>
+    /// Saves the restored settings too, so the next start does not restore the rejected ones.
+    /// </summary>
     public void RevertSettings()
     {
         Screen.SetResolution(_oldRes.width, _oldRes.height, _oldFullscreen);
+        PlayerPrefs.SetInt("ResolutionWidth", _oldRes.width);
+        PlayerPrefs.SetInt("ResolutionHeight", _oldRes.height);
+        PlayerPrefs.SetInt("Fullscreen", _oldFullscreen ? 1 : 0);
     }
 }

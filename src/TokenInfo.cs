@@ -23,7 +23,7 @@ public class TokenInfo : ScriptableObject
     [Button]
     private void Clear()
     {
-        _description.Remove(13);
-        _description.Remove(10);
+        // Drops the carriage returns (13) and line feeds (10).
+        _description = _description.Replace("\r", string.Empty).Replace("\n", string.Empty);
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the engine's GameObject: an active flag, a transform and components.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine;
 
@@ -57,6 +58,10 @@ public class GameObject : Object
         }
         return default;
     }
+
+    public Component GetComponent(Type type) => _components.Find(type.IsInstanceOfType);
+
+    public T[] GetComponents<T>() => _components.OfType<T>().ToArray();
 
     public T GetComponentInChildren<T>()
     {
