@@ -135,7 +135,8 @@ public static class GameScene
     }
 
     /// <summary>
-    /// The codex: one entry a token, and a page whose text lies three levels under the scroll view.
+    /// The codex: one entry a token in a scroll view, and the page whose text lies three levels
+    /// under it.
     /// </summary>
     static void Codex(TokenInfo[] tokens, GameManager gameManager)
     {
@@ -148,12 +149,13 @@ public static class GameScene
         });
         var scroll = Scenes.Add<ScrollRect_FixedSize>("ScrollView", codex.transform);
         scroll.verticalScrollbar = Scenes.Add<Scrollbar>("Scrollbar", scroll.transform);
-        var text = Scenes.Add<TextMeshProUGUI>("Text", Scenes.Add("Content", Scenes.Add("Viewport", scroll.transform).transform).transform);
+        var content = Scenes.Add("Content", Scenes.Add("Viewport", scroll.transform).transform).transform;
+        var text = Scenes.Add<TextMeshProUGUI>("Text", content);
         var portrait = Scenes.Add<Image>("Portrait", codex.transform);
         for (int i = 0; i < tokens.Length; i++)
         {
             CodexItem item = null;
-            item = Scenes.Button("entry " + i, codex.transform, () => item.Load(true)).gameObject.AddComponent<CodexItem>();
+            item = Scenes.Button("entry " + i, content, () => item.Load(true)).gameObject.AddComponent<CodexItem>();
             item._tokenInfo = tokens[i];
             item.With("_label", Scenes.Add<TextMeshProUGUI>("Label", item.transform)).With("_selectedLabel", Scenes.Add<TextMeshProUGUI>("Selected", item.transform))
                 .With("_text", text).With("_portrait", portrait);

@@ -32,7 +32,7 @@ public class Object
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
         T copy = Engine.Clone(original, null);
-        Transform transform = copy as Transform ?? (copy as Component)?.transform ?? (copy as GameObject).transform;
+        Transform transform = (copy as Component)?.transform ?? (copy as GameObject).transform;
         transform.position = position;
         transform.rotation = rotation;
         return copy;
