@@ -7,18 +7,16 @@ using UnityEngine.EventSystems;
 /// </summary>
 public static class Pointer
 {
+    /// <summary>The player whose panel takes the pointer, or -1 when none does.</summary>
+    public static int ActivePlayer(GameManager gameManager) => System.Array.FindIndex(gameManager._playerUIs, panel => panel && panel.GetComponent<CanvasGroup>().blocksRaycasts);
+
     /// <summary>Token index of the active player's hand, or null when there is none.</summary>
     public static TokenUI HandToken(int index)
     {
-        foreach (var panel in Object.FindObjectOfType<GameManager>()._playerUIs)
-        {
-            if (panel && panel.GetComponent<CanvasGroup>().blocksRaycasts)
-            {
-                var tokens = panel.GetComponentsInChildren<TokenUI>();
-                return index >= 0 && index < tokens.Length ? tokens[index] : null;
-            }
-        }
-        return null;
+        var gameManager = Object.FindObjectOfType<GameManager>();
+        int player = ActivePlayer(gameManager);
+        var tokens = player < 0 ? new TokenUI[0] : gameManager._playerUIs[player].GetComponentsInChildren<TokenUI>();
+        return index >= 0 && index < tokens.Length ? tokens[index] : null;
     }
 
     /// <summary>Moves the mouse over the socket and drags the token there; false when refused.</summary>

@@ -22,7 +22,7 @@ public class GameTests
         Assert.Equal("wrong", GameObject.Find("SFX").GetComponent<AudioSource>().clip.name);
         Play.Wait(3);
         Assert.Equal(6, Play.Hand(panels[0]).Length);
-        Assert.Equal(1, Play.ActivePlayer(gameManager));
+        Assert.Equal(1, Pointer.ActivePlayer(gameManager));
 
         var groups = Play.ToTheEnd(gameManager);
         Assert.Equal(4, groups.Sum());
@@ -114,6 +114,6 @@ public class GameTests
         Play.Press("codex");
         Play.Press("close-codex");
         Assert.Null(GameObject.Find("Codex"));
-        Assert.Equal(1, Play.ActivePlayer(gameManager));
+        Assert.Equal(1, Pointer.ActivePlayer(gameManager));
     }
 }

@@ -41,8 +41,6 @@ public static class Play
 
     public static TokenUI[] Hand(PlayerUI panel) => panel.GetComponentsInChildren<TokenUI>();
 
-    public static int ActivePlayer(GameManager gameManager) => System.Array.FindIndex(gameManager._playerUIs, panel => panel.GetComponent<CanvasGroup>().blocksRaycasts);
-
     /// <summary>
     /// Drops the active player's first token on its own socket, or in mode 4 on the first open one,
     /// until the result screen shows. Gives back the groups each player completed.
@@ -52,7 +50,7 @@ public static class Play
         var groups = new int[gameManager._playerUIs.Length];
         for (int turn = 0; turn < 40 && !Object.FindObjectOfType<ResultScreen>(); turn++)
         {
-            int player = ActivePlayer(gameManager);
+            int player = Pointer.ActivePlayer(gameManager);
             var token = Pointer.HandToken(0);
             var socket = gameManager._boardTokens.First(s => !s.IsFound && (gameManager.ModeNumber == 4 || s.Info == Info(token)));
             Assert.True(Pointer.Drag(token, (Component)socket));
