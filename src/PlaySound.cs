@@ -27,6 +27,7 @@ public class PlaySound : MonoBehaviour
         if (_source == null)
         {
             Debug.LogError("Audio source not found !!! Looking for " + _sourceName);
+            return;
         }
         _source.clip = _clips[Random.Range(0, _clips.Length)];
         // The minimum is inclusive and, for floats, so is the maximum.

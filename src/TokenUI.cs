@@ -103,6 +103,7 @@ public class TokenUI : MonoBehaviour, IPointerClickHandler, IBeginDragHandler, I
             _gameManager.CheckPair(_info, _selectedSocket, false);
             isSocketFound = true;
         }
+        _selectedSocket = null;
         Destroy(_ghost.gameObject);
         Cursor.visible = true;
         // A drop on a socket delays the tile's return by 1.5 s.

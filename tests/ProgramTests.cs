@@ -173,7 +173,10 @@ public class ProgramTests
     public void SamplesRunTheirGraphicsComponents()
     {
         Assert.Contains("Cube(Clone) x1000", Run("load Samples", "wait 1", "look"));
-        Assert.Equal(new Vector4(0.25f, 0, 0.375f, 0.125f), GameObject.Find("Mask").GetComponent<SpriteRenderer>().sharedMaterial.GetVector("_CustomUVS"));
+        var mask = GameObject.Find("Mask").GetComponent<SpriteRenderer>();
+        var block = new MaterialPropertyBlock();
+        mask.GetPropertyBlock(block);
+        Assert.Equal((new Vector4(0.25f, 0, 0.375f, 0.125f), default(Vector4)), (block.GetVector("_CustomUVS"), mask.sharedMaterial.GetVector("_CustomUVS")));
     }
 
     [Fact]
