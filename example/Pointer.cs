@@ -20,7 +20,6 @@ public static class Pointer
     }
 
     /// <summary>Moves the mouse over the socket and drags the token there; false when refused.</summary>
-    /// <summary>Moves the mouse over the socket and drags the token there; false when refused.</summary>
     public static bool Drag(TokenUI token, Component socket) => Send(token, () =>
     {
         Input.mousePosition = socket.transform.position;
