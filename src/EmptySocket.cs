@@ -40,10 +40,10 @@ public class EmptySocket : MonoBehaviour, IBoardToken
 
             // The sprite rect is normalised to the texture size. For example, a 128x128 rect at
             // (256,0) in a 1024 texture gives (0.25, 0, 0.125, 0.125).
-            _mpb.SetVector("_AtlasCoords", new Vector4(rect.x / (float)_portrait.sprite.texture.width,
-                rect.y / (float)_portrait.sprite.texture.height,
-                rect.width / (float)_portrait.sprite.texture.width,
-                rect.height / (float)_portrait.sprite.texture.height));
+            _mpb.SetVector("_AtlasCoords", new Vector4(rect.x / _portrait.sprite.texture.width,
+                rect.y / _portrait.sprite.texture.height,
+                rect.width / _portrait.sprite.texture.width,
+                rect.height / _portrait.sprite.texture.height));
             _mpb.SetFloat("_Flipped", _flipped ? 1.0f : 0.0f);
             _portrait.SetPropertyBlock(_mpb);
         }
