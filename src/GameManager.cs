@@ -96,10 +96,9 @@ public class GameManager : MonoBehaviour
         // menu starts mode 1.
         if (PlayerPrefs.HasKey("GameMode"))
         {
-            var gm = PlayerPrefs.GetInt("GameMode");
-            _modeNumber = gm;
+            _modeNumber = PlayerPrefs.GetInt("GameMode");
 
-            switch (gm)
+            switch (_modeNumber)
             {
                 case 1: _gameMode = new GameModeVariant1(this, _playerCount); break;
                 case 2: _gameMode = new GameModeVariant2(this, _playerCount); break;

@@ -113,7 +113,6 @@ public class ResolutionSelector : MonoBehaviour
     /// </summary>
     void UpdateResolutionText()
     {
-        string resText = _resolutions[_resolutionIndex].ToString();
-        _text.text = resText;
+        _text.text = _resolutions[_resolutionIndex].ToString();
     }
 }
